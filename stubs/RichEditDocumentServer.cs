@@ -44,7 +44,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public ISearchResult StartSearch(string aFind)
         {
             find = aFind;
-            CurrentResult = Range with { End = new(0) };
+            CurrentResult = CreateRange(new(0), 0);
             return this;
         }
 
