@@ -52,7 +52,7 @@ namespace NewDevExpLib
         // Използвайки RTF метадан.
         public static string[] SplitByPages1(string aRTF)
         {
-            return aRTF.Split(new string[] { @"\page" }, StringSplitOptions.None);
+            return System.Text.RegularExpressions.Regex.Split(aRTF, @"\\page(?![a-z])");
         }
 
         public static string RtfToPlainText(string aRTF)

@@ -14,7 +14,7 @@ public class RTFManagerTests
     [Fact]
     public void SplitByPages1()
     {
-        Assert.Equal(new[] { "a", "b" }, RTFManager.SplitByPages1(@"a\pageb"));
+        Assert.Equal(new[] { @"\pagebb", "" }, RTFManager.SplitByPages1(@"\pagebb\page"));
     }
 
     [Fact]
